@@ -39,8 +39,8 @@ public class ProductRepository(ShopDbContext context) : IRepository<Product, int
 
     public Product? FindOrCreate(int pk) => Find(pk) ?? Add(new Product { Id = pk });
 
-    public async Task<Product?> FindOrCreateAsync(int t1, CancellationToken? cancellationToken = null)
-        => await FindAsync(t1, cancellationToken: cancellationToken) ?? Add(new Product { Id = t1 });
+    public async Task<Product?> FindOrCreateAsync(int pk, CancellationToken? cancellationToken = null)
+        => await FindAsync(pk, cancellationToken: cancellationToken) ?? Add(new Product { Id = pk });
 
     public Product? Remove(int pk) => Find(pk) is { } product ? Remove(product) : null;
 

@@ -114,7 +114,7 @@ public interface IRepository<TEntry, in TPk>
     /// type: Query
     /// token-bucket: 30
     /// </summary>
-    Task<TEntry?> FindOrCreateAsync(TPk t1, CancellationToken? cancellationToken = null);
+    Task<TEntry?> FindOrCreateAsync(TPk pk, CancellationToken? cancellationToken = null);
 
     /// <summary>
     /// type: Memory
